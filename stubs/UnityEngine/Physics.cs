@@ -56,11 +56,15 @@ namespace UnityEngine
         public float mass = 1;
         public RigidbodyInterpolation interpolation;
 
-        // Made dynamic, the body wakes.
         public bool isKinematic
         {
             get { return kinematic; }
-            set { kinematic = value; asleep = asleep && value; }
+            set
+            {
+                kinematic = value;
+                if (!value)
+                    asleep = false; // made dynamic, the body wakes
+            }
         }
 
         public void Sleep() { asleep = true; }
