@@ -75,7 +75,7 @@ public class Player
 	void Started()
 	{
 		Frames(1);
-		before = Engine.objects.Select(o => (o, o.activeInHierarchy)).ToList();
+		before = Snapshot();
 	}
 
 	void Report()
@@ -83,7 +83,12 @@ public class Player
 		foreach ((GameObject o, bool was) in before)
 			if ((o && o.activeInHierarchy) != was)
 				output.WriteLine((was ? "-" : "+") + o.name);
-		before = Engine.objects.Select(o => (o, o.activeInHierarchy)).ToList();
+		before = Snapshot();
+	}
+
+	static List<(GameObject, bool)> Snapshot()
+	{
+		return Engine.objects.Select(o => (o, o.activeInHierarchy)).ToList();
 	}
 
 	// The active object of that name, else an inactive one.

@@ -10,7 +10,6 @@ public static class Scenes
 {
 	static readonly string[] carNames = { "UAZ_469_CAR", "uaz452", "uaz452_buhanka" };
 	static readonly Dictionary<string, Vector3> places = new Dictionary<string, Vector3>();
-	static GameObject view;
 
 	public static void Build(string level)
 	{
@@ -25,7 +24,7 @@ public static class Scenes
 
 	static void BuildMenu()
 	{
-		MainCamera(new Vector3(0, 0, 0));
+		GameObject view = MainCamera(new Vector3(0, 0, 0));
 		Menu menu = Obj("Menu").AddComponent<Menu>();
 		Buttons(menu, Field(menu, "Menu_screen1_showhide", view), "start_game_but", "garage_but", "options_but", "exit_to_menu");
 		Buttons(menu, Field(menu, "Menu_screen_sel_game_modes", view), "checkpoint_mode_button", "dostavka_mode_button", "select_maps_but", "back_menu_but1");
@@ -54,7 +53,7 @@ public static class Scenes
 
 	static void BuildGarage()
 	{
-		MainCamera(new Vector3(0, 0, 0));
+		GameObject view = MainCamera(new Vector3(0, 0, 0));
 		Garaze garage = Obj("Garaze").AddComponent<Garaze>();
 		garage.Cars = Row("Cars", 5, null);
 		garage.Price_car = Row("Price_car", 4, view);
@@ -221,7 +220,7 @@ public static class Scenes
 
 	static GameObject MainCamera(Vector3 position)
 	{
-		view = Obj("MainCamera");
+		GameObject view = Obj("MainCamera");
 		view.tag = "MainCamera";
 		view.AddComponent<Camera>();
 		view.transform.position = position;
