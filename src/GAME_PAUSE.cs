@@ -105,7 +105,7 @@ public class GAME_PAUSE : MonoBehaviour {
        Debug.Log("PAUSED_GAME"+PAUSED_GAME);
 
         // GetMouseButton fires every frame while held, so a long press on pause flips pause_music
-        // repeatedly though PAUSED_GAME stays 1.
+        // repeatedly; the pause blocks below set it again from PAUSED_GAME.
         if (Input.GetMouseButton(0))
         {
             Ray ray2 = Camera.main.ScreenPointToRay(Input.mousePosition);
@@ -216,12 +216,13 @@ public class GAME_PAUSE : MonoBehaviour {
             }
         }
 
-        // Time.timeScale is rewritten every frame from PAUSED_GAME, so anything else setting it is
-        // overridden here.
+        // Time.timeScale and pause_music are rewritten every frame from PAUSED_GAME, so anything
+        // else setting them is overridden here, and they follow PAUSED_GAME wherever it is set.
         if (PAUSED_GAME == 0)
         {    
                 PAUSE_HIDE_SHOW.SetActive(false);
                 Time.timeScale = 1;
+                MusicManagerS.pause_music = 1;
                 MOBILE_GUI3.SetActive(true);
                 PAUSE_ALL_HIDE_BUTTONS.SetActive(true);
                 pause_button_game.SetActive(true);            
@@ -235,6 +236,7 @@ public class GAME_PAUSE : MonoBehaviour {
             // With timeScale 0, Update still runs, which is why the resume and exit taps below
             // keep working while paused.
             Time.timeScale = 0;
+            MusicManagerS.pause_music = 0;
             PAUSE_HIDE_SHOW.SetActive(true);
             pause_button_game.SetActive(false);
             mobile_gui_checkpoints.SetActive(false);

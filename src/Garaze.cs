@@ -461,10 +461,10 @@ public class Garaze : MonoBehaviour
         // and sets money and the new game flag to 0.
         if (Input.GetKeyUp(KeyCode.S))
         {
-            PlayerPrefs.SetInt("open_buy_car1", 0);
-            PlayerPrefs.SetInt("open_buy_car2",0);
-            PlayerPrefs.SetInt("open_buy_car3", 0);
-            PlayerPrefs.SetInt("open_buy_car4", 0);
+            PlayerPrefs.SetInt("open_buy_car1", open_buy_car = 0);
+            PlayerPrefs.SetInt("open_buy_car2",open_buy_car2 = 0);
+            PlayerPrefs.SetInt("open_buy_car3", open_buy_car3 = 0);
+            PlayerPrefs.SetInt("open_buy_car4", open_buy_car4 = 0);
 
             // The key is written twice; the second write with Select_Car at 0 stores the same
             // value.

@@ -123,12 +123,11 @@ public class Menu : MonoBehaviour {
 	
 		
 		// Until "new_game_moneys" is stored as 1, this seeds the starting money of 2500 and turns
-		// sound on. Start reads these keys only once, so the new values take effect the next time
-		// this scene starts.
+		// sound on, both saved and in memory, once.
 		if(Garaze.new_game == 0)	{
-		PlayerPrefs.SetInt("money_game", 2500);
-		PlayerPrefs.SetInt("Sounds_ONN_OFFF", 1);
-		PlayerPrefs.SetInt("new_game_moneys", 1);
+		PlayerPrefs.SetInt("money_game", Garaze.Money = 2500);
+		PlayerPrefs.SetInt("Sounds_ONN_OFFF", Sounds_ON_OFF = 1);
+		PlayerPrefs.SetInt("new_game_moneys", Garaze.new_game = 1);
 		}
 
 	
@@ -153,7 +152,7 @@ public class Menu : MonoBehaviour {
                 if (Physics.Raycast(ray01, out hit01))
 		if(hit01.collider.gameObject == MUSIC_button_plus){
 					Sounds_ON_OFF += 1 ;	
-					PlayerPrefs.SetInt("Sounds_ONN_OFFF", Sounds_ON_OFF);
+					PlayerPrefs.SetInt("Sounds_ONN_OFFF", 1);
 				}
 		}
 		if (Input.GetMouseButtonUp(0))
@@ -163,11 +162,11 @@ public class Menu : MonoBehaviour {
                 if (Physics.Raycast(ray01, out hit01))
 		if(hit01.collider.gameObject == MUSIC_button_minus){
 					Sounds_ON_OFF -= 1 ;	
-					PlayerPrefs.SetInt("Sounds_ONN_OFFF", Sounds_ON_OFF);
+					PlayerPrefs.SetInt("Sounds_ONN_OFFF", 0);
 				}
 		}
-		// These clamps keep the value at 0 or 1 for the rest of the session. They run after the
-		// save above, so the stored value is whatever the click produced before clamping.
+		// These clamps keep the value at 0 or 1 for the rest of the session. As with the control
+		// mode below, plus saves 1 and minus saves 0, so nothing outside 0 or 1 is stored.
 		if(Sounds_ON_OFF <= 0){
 			Sounds_ON_OFF = 0;
 		}
@@ -192,7 +191,7 @@ public class Menu : MonoBehaviour {
                 if (Physics.Raycast(ray01, out hit01))
 		if(hit01.collider.gameObject == Color_EFF_button_plus){
 					Color_corection_eff += 1 ;	
-					PlayerPrefs.SetInt("EFEECTS_COLOR_CORRECTION", Color_corection_eff);
+					PlayerPrefs.SetInt("EFEECTS_COLOR_CORRECTION", 1);
 				}
 		}
 		if (Input.GetMouseButtonUp(0))
@@ -202,7 +201,7 @@ public class Menu : MonoBehaviour {
                 if (Physics.Raycast(ray01, out hit01))
 		if(hit01.collider.gameObject == Color_EFF_button_minus){
 					Color_corection_eff -= 1 ;	
-					PlayerPrefs.SetInt("EFEECTS_COLOR_CORRECTION", Color_corection_eff);
+					PlayerPrefs.SetInt("EFEECTS_COLOR_CORRECTION", 0);
 				}
 		}
 		if(Color_corection_eff <= 0){
@@ -229,7 +228,7 @@ public class Menu : MonoBehaviour {
                 if (Physics.Raycast(ray01, out hit01))
 		if(hit01.collider.gameObject == BLOOM_EFF_button_plus){
 					Fast_bloom_eff += 1 ;	
-					PlayerPrefs.SetInt("EFEECTS_FAST_BLOOMS", Fast_bloom_eff);
+					PlayerPrefs.SetInt("EFEECTS_FAST_BLOOMS", 1);
 				}
 		}
 		if (Input.GetMouseButtonUp(0))
@@ -239,7 +238,7 @@ public class Menu : MonoBehaviour {
                 if (Physics.Raycast(ray01, out hit01))
 		if(hit01.collider.gameObject == BLOOM_EFF_button_minus){
 					Fast_bloom_eff -= 1 ;	
-					PlayerPrefs.SetInt("EFEECTS_FAST_BLOOMS", Fast_bloom_eff);
+					PlayerPrefs.SetInt("EFEECTS_FAST_BLOOMS", 0);
 				}
 		}
 		if(Fast_bloom_eff <= 0){

@@ -44,13 +44,13 @@ public class WorldTests : Game
 		Assert.Equal("night", RenderSettings.skybox.name);
 	}
 
-	// Sound reads off on the very first start, and on after it, once the new game has saved it.
+	// Sound is switched the other way from the effects each time.
 	[Fact]
 	public void MenuSwitchesReachTheCameraEffectsAndSound()
 	{
-		foreach ((string press, bool effects) in new[] { ("plus", true), ("minus", false) })
+		foreach ((string press, string sound, bool effects) in new[] { ("plus", "minus", true), ("minus", "plus", false) })
 		{
-			Run("click options_but", "click Color_EFF_button_" + press, "click BLOOM_EFF_button_" + press, "click back_menu_opt_but1");
+			Run("click options_but", "click Color_EFF_button_" + press, "click BLOOM_EFF_button_" + press, "click MUSIC_button_" + sound, "click back_menu_opt_but1");
 			ToMap("select_maps_but");
 			Assert.Equal(effects, On<ColorCorrectionCurves>("MainCamera").enabled);
 			Assert.Equal(effects, On<FastBloom>("MainCamera").enabled);
