@@ -107,10 +107,10 @@ public class CHECKPOINT_MODES : MonoBehaviour {
 	}
 	
 	//---------- START CHECKPOINT_MODES -------*****--------*****
-	void OnTriggerEnter(Collider trigerrrr) {
+	void OnTriggerEnter(Collider other) {
 		// Checkpoint k on level n hides checkpoint_object[4(n-1)+k-1]; for k 1..3 POINT_ENTITY
 		// becomes 4(n-1)+k+1. E.g. chekpoint2 on level 3: index 9, target 11.
-		if(trigerrrr.gameObject.name == "chekpoint1") {
+		if(other.gameObject.name == "chekpoint1") {
 			if(level_checkpoint == 1) {
 				Destroy(checkpoint_object[0]);
 				POINT_ENTITY = 2;
@@ -143,7 +143,7 @@ public class CHECKPOINT_MODES : MonoBehaviour {
 			checkpoint_ico[2].SetActive(true);
 			checkpoint_ico[3].SetActive(false);
 		}
-		if(trigerrrr.gameObject.name == "chekpoint2") {
+		if(other.gameObject.name == "chekpoint2") {
 			if(level_checkpoint == 1) {
 				Destroy(checkpoint_object[1]);
 				POINT_ENTITY = 3;
@@ -174,7 +174,7 @@ public class CHECKPOINT_MODES : MonoBehaviour {
 			checkpoint_ico[2].SetActive(false);
 			checkpoint_ico[3].SetActive(false);
 		}
-		if(trigerrrr.gameObject.name == "chekpoint3") {
+		if(other.gameObject.name == "chekpoint3") {
 			if(level_checkpoint == 1) {
 				Destroy(checkpoint_object[2]);
 				POINT_ENTITY = 4;
@@ -205,7 +205,7 @@ public class CHECKPOINT_MODES : MonoBehaviour {
 			checkpoint_ico[2].SetActive(false);
 			checkpoint_ico[3].SetActive(false);
 		}
-		if(trigerrrr.gameObject.name == "chekpoint4") {
+		if(other.gameObject.name == "chekpoint4") {
 			
 			if(level_checkpoint == 1) {
 				checkpoint_object[3].SetActive(false);

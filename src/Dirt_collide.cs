@@ -15,10 +15,10 @@ public class Dirt_collide : MonoBehaviour {
     {
 	}
 
-    void OnTriggerEnter(Collider trigerrrr)
+    void OnTriggerEnter(Collider other)
     {
         print("dirt" +Dirt_mode);
-        if (trigerrrr.gameObject.tag == "Car Collider") 
+        if (other.gameObject.tag == "Car Collider") 
         {
             // Static, so one zone's exit resets the flag even if the car is still inside another
             // zone.
@@ -34,9 +34,9 @@ public class Dirt_collide : MonoBehaviour {
         }
                
     }
-    void OnTriggerExit(Collider trigerrrr)
+    void OnTriggerExit(Collider other)
     {
-        if (trigerrrr.gameObject.tag == "Car Collider") 
+        if (other.gameObject.tag == "Car Collider") 
         {
             Dirt_mode = 0;
             print("dirt" + Dirt_mode);

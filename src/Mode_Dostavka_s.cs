@@ -144,10 +144,10 @@ public static int POINT_ENTITY_D;
 	/// A delivery counts only when the trigger is named "chek_dostavka1" and speed is under 5, so
 	/// driving through it fast does nothing.
 	/// </summary>
-	void OnTriggerEnter(Collider trigerrrr) 
+	void OnTriggerEnter(Collider other) 
     {
 // The single & evaluates both sides; with bools the result matches &&.
-if ((trigerrrr).gameObject.name == "chek_dostavka1" & CarControllerV2.Speed<5 )
+if (other.gameObject.name == "chek_dostavka1" & CarControllerV2.Speed<5 )
 		{
 		// Hides the drop object of the current route; dostavka_object must have five entries.
 		if (level_dostavka==1) 

@@ -51,12 +51,12 @@ public class Water_triger : MonoBehaviour {
 
 	}
 
-	void OnTriggerEnter(Collider trigerrrr) 
+	void OnTriggerEnter(Collider other) 
     {
 		print ("dirt"+Water_mode);
 
 
-	if((trigerrrr).gameObject.tag=="Car Collider")
+	if(other.gameObject.tag=="Car Collider")
 		{
 			Water_mode=1;
 
@@ -78,10 +78,10 @@ public class Water_triger : MonoBehaviour {
 	}
 
 
-void OnTriggerExit(Collider trigerrrr) 
+void OnTriggerExit(Collider other) 
     {
 	
-		if((trigerrrr).gameObject.tag=="Car Collider")
+		if(other.gameObject.tag=="Car Collider")
 		{
 			Water_mode=0;
 			print ("dirt"+Water_mode);
