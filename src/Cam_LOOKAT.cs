@@ -15,11 +15,9 @@ public class Cam_LOOKAT : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Vector3 led = Target_cam.position;
-		transform.position = led;
+		transform.position = Target_cam.position;
 		
-		Quaternion targetRotation = Target_cam.rotation;
-		transform.rotation = targetRotation;
+		transform.rotation = Target_cam.rotation;
 		
 		// The Lerp result is used as Euler angles in degrees, applied after copying the target's
 		// rotation.

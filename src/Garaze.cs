@@ -493,6 +493,6 @@ public class Garaze : MonoBehaviour
     {
         // Money is shown from the static field every GUI pass, so changes from purchases or the
         // reset appear without extra calls.
-        MONEY_GUI_TEXT.GetComponent<GUIText>().text = string.Empty + Money;
+        MONEY_GUI_TEXT.text = Money.ToString();
     }
 }

@@ -17,13 +17,13 @@ public class OnOffSounds : MonoBehaviour {
 		
 		if(Menu.Sounds_ON_OFF==0)
 		{
-			AudioListener.volume = (0);
+			AudioListener.volume = 0;
 			// Music_Listern must carry an AudioListener component.
 			Music_Listern.GetComponent<AudioListener>().enabled = false;
 		}
 		 if(Menu.Sounds_ON_OFF==1)
 		{
-			AudioListener.volume = (1);
+			AudioListener.volume = 1;
 			Music_Listern.GetComponent<AudioListener>().enabled = true;
 		}
 		

@@ -12,7 +12,7 @@ public Transform entity;
 public float rotateX=0;
 
 	// Update is called once per frame
-	void Update () {float df=0;
+	void Update () {
 	Vector3 pships=entity.position;
 	// Height is pinned at -1.9 whatever the entity height.
 	pships.y=-1.9f;
@@ -21,8 +21,8 @@ public float rotateX=0;
 		Quaternion ships=entity.rotation;
 		// Zeroing x and z without renormalising keeps only the yaw part, so the shadow ignores
 		// pitch and roll before rotateX is applied.
-		ships.x=df;
-		ships.z=df;
+		ships.x=0;
+		ships.z=0;
 	transform.rotation=ships;
 		
 		transform.Rotate(Vector3.right, rotateX);
