@@ -276,8 +276,8 @@ public class CHECKPOINT_MODES : MonoBehaviour {
 		if(Input.GetMouseButtonUp(0))
         {
         	// Camera.main needs a camera tagged MainCamera; the tap counts on release.
-        	Ray talk_ray = Camera.main.ScreenPointToRay(Input.mousePosition);        	
-			if(Physics.Raycast(talk_ray, out hit01)) 
+        	Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);        	
+			if(Physics.Raycast(ray, out hit01)) 
 			{ 
 				if (hit01.collider.gameObject == back_menu_ch) {
 					// Adds 300 to the stored money; a missing key reads as 0, so the first reward

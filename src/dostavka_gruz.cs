@@ -7,7 +7,7 @@ public Transform[] cars;
 	void Start () {
 	
 	}
-	public static int seletc_gruz_random;
+	public static int select_gruz_random;
 	
 	// Update is called once per frame
 	void Update () {

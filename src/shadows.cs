@@ -13,17 +13,17 @@ public float rotateX=0;
 
 	// Update is called once per frame
 	void Update () {
-	Vector3 pships=entity.position;
+	Vector3 position=entity.position;
 	// Height is pinned at -1.9 whatever the entity height.
-	pships.y=-1.9f;
-	transform.position=pships;
+	position.y=-1.9f;
+	transform.position=position;
 		
-		Quaternion ships=entity.rotation;
+		Quaternion rotation=entity.rotation;
 		// Zeroing x and z without renormalising keeps only the yaw part, so the shadow ignores
 		// pitch and roll before rotateX is applied.
-		ships.x=0;
-		ships.z=0;
-	transform.rotation=ships;
+		rotation.x=0;
+		rotation.z=0;
+	transform.rotation=rotation;
 		
 		transform.Rotate(Vector3.right, rotateX);
 	}
