@@ -28,11 +28,11 @@ public static int POINT_ENTITY_D;
 	
 	private void Start () 
 	{
-		CarControllerV2.motorInput=0;//автомобиль должен остановитьс€
+		CarControllerV2.motorInput=0;//автомобиль должен остановиться
 		// Reset on every Start so a finish from the previous run does not carry into the newly
 		// chosen one.
-		finish_dostavka = 0;//нужно обнул€ть финишную переменную, чтобы при выборе нового задани€ все смещалось автомаически в нужные настройки
-	CHECKPOINT_MODES.active_controls = true;// отображаем удержание кнопки дл€ респа в миссии
+		finish_dostavka = 0;//нужно обнулять финишную переменную, чтобы при выборе нового задания все смещалось автомаически в нужные настройки
+	CHECKPOINT_MODES.active_controls = true;// отображаем удержание кнопки для респа в миссии
 	// Values outside 1..5 leave POINT_ENTITY_D and the routes as they were; no route is shown.
 	if (level_dostavka==1) { POINT_ENTITY_D = 1; }
 		if (level_dostavka==2) { POINT_ENTITY_D = 2; }
